@@ -5,7 +5,7 @@ using GooglePlayGames.BasicApi;
 public class Game : MonoBehaviour
 {
 	public static bool isReadyForAppStore = false;
-	public static bool isJalsatixEnabled = true;
+	public static bool isHauleEnabled = true;
 	public enum GameState
 	{
 		None = 0,

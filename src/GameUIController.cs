@@ -9,6 +9,7 @@ public class GameUIController : MonoBehaviour
 	public GameObject wheelScreenPrefab;
 	float previousTimeScale = 1;
 	internal bool isGoingToMainMenu;
+	GameObject pausePopup;
 
 	void Awake()
 	{
@@ -32,11 +33,16 @@ public class GameUIController : MonoBehaviour
 		Time.timeScale = previousTimeScale;
 		FaderScript.instance.BringItBack();
 		Time.timeScale = 1;
+		Game.gameState = Game.GameState.Playing;
+		ZombieManager.instance.ResumeZombieAnim();
+		Destroy(pausePopup);
 	}
 
 	internal void RestartButtonClicked()
 	{
-		// The delay lets the button feedback play before the scene reloads.
+		// The delay lets the button feedback play before the scene reloads; it runs on game time,
+		// which a pause has stopped.
+		Time.timeScale = previousTimeScale;
 		Invoke("RestartClicked", 0.25f);
 
 	}
@@ -62,7 +68,12 @@ public class GameUIController : MonoBehaviour
 		if(Game.gameState != Game.GameState.Playing && Game.gameState != Game.GameState.Start)
 			return;
 		
-		Instantiate(pauseScreenPopupPrefab, Vector3.zero, Quaternion.identity);
+		previousTimeScale = Time.timeScale;
+		Time.timeScale = 0;
+		Game.gameState = Game.GameState.Pause;
+		ZombieManager.instance.PauseZombieAnim();
+		FaderScript.instance.BringItForward();
+		pausePopup = (GameObject)Instantiate(pauseScreenPopupPrefab, Vector3.zero, Quaternion.identity);
 	}
 
 	internal void ShowGameFinishedPopup()

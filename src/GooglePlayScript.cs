@@ -31,6 +31,6 @@ public class GooglePlayScript : MonoBehaviour
 	
 	internal static void ShowLeaderBoard ()
 	{
-
+		Social.ShowLeaderboardUI();
 	}
 }

@@ -150,10 +150,10 @@ public class SelectedGunScript : MonoBehaviour
 
     internal void SetGunImage()
     {
-        // A gun is unlocked once the unlocked level count reaches its threshold. gunNames and
-        // every GameConstant array are read at selectedPlayerIndex, so each needs an entry for
-        // every gun.
-        if (Game.numberOfLevelsUnlocked >= GameConstant.unlockingGunLevelNo[Game.selectedPlayerIndex])
+        // A gun is unlocked once bought or once the unlocked level count reaches its threshold.
+        // gunNames and every GameConstant array are read at selectedPlayerIndex, so each needs an
+        // entry for every gun.
+        if (GunItemScript.IsGunUnlocked(Game.selectedPlayerIndex))
         {
             lockImage.SetActive(false);
             startButton.SetActive(true);
@@ -341,6 +341,7 @@ public class StoreScreenScript : MonoBehaviour
     void Start()
     {
         buttonAudio = GameObject.Find("Button Tap Sound").GetComponent<AudioSource>();
+        PopulateStore();
         // A purchase queued by another screen in currentlyRequestedIAP is started one second after
         // this screen starts. "none" means nothing is queued.
         Invoke("CheckForRequestedIAP", 1);

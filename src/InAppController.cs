@@ -52,6 +52,7 @@ public class InAppController : MonoBehaviour
 		{
 			Game.playerUnlockedStatus[Game.currentGunIndexForUnloack] = 1;
 			ScrollGunSelectionScript.instance.gunItems[Game.currentGunIndexForUnloack].ApplySettings(Game.currentGunIndexForUnloack);
+			SelectedGunScript.instance.SetGunImage();
 		}
 		if (productIdentifier == unlockAllBirds) 
 		{

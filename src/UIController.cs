@@ -88,7 +88,7 @@ public class UIController : MonoBehaviour {
 	}
 	
 	void SettingsButtonClicked(){
-		
+		SettingScreenScript.instance.BringItForward();
 	}
 	
 	internal void UpdateMainMenuGui(){

@@ -1,0 +1,9 @@
+/// <summary>
+/// The kinds of product the store sells.
+/// </summary>
+public enum InAppType
+{
+	CoinPack,
+	UnlockGun,
+	UnlockAllGuns
+}
