@@ -94,7 +94,7 @@ public class UIListItem : UIListButton
 	public AudioSource soundOnClick;
 }
 
-/// <summary>Its items are children of the list, in order.</summary>
+/// <summary>Its items are children of the list, one under another.</summary>
 public class UIScrollList : MonoBehaviour
 {
 	internal readonly List<GameObject> items = new List<GameObject>();
@@ -102,6 +102,7 @@ public class UIScrollList : MonoBehaviour
 	public void AddItem(GameObject item)
 	{
 		item.transform.parent = transform;
+		item.transform.localPosition = new Vector3(0, -items.Count, 0);
 		items.Add(item);
 	}
 

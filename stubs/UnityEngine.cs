@@ -1047,6 +1047,11 @@ namespace UnityEngine
 			return typeof(AndroidJavaObject).IsAssignableFrom(type) ? new AndroidJavaObject(className + "." + what) : null;
 		}
 
+		public override string ToString()
+		{
+			return className;
+		}
+
 		static string Args(string method, object[] args)
 		{
 			return method + "(" + string.Join(", ", args) + ")";
