@@ -96,7 +96,8 @@ public static class Host
 	static void Call(string[] words)
 	{
 		Type type = typeof(Game).Assembly.GetType(words[1]);
-		MethodInfo method = type == null ? null : type.GetMethod(words[2], BindingFlags.Static | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+		MethodInfo method = type == null ? null : type.GetMethods(BindingFlags.Static | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+			.Where(m => m.Name == words[2]).OrderBy(m => Math.Abs(m.GetParameters().Length - (words.Length - 3))).FirstOrDefault();
 		if (method == null)
 		{
 			Console.WriteLine("No method " + words[1] + "." + (words.Length > 2 ? words[2] : ""));
@@ -119,8 +120,8 @@ public static class Host
 		foreach (TextMesh text in Engine.Live<TextMesh>())
 			if (Engine.Live<Camera>().Any(c => Seen(c, text.transform.position)))
 				Console.WriteLine("  " + Label(text) + ": " + text.text);
-		foreach (GameObject zombie in GameObject.FindGameObjectsWithTag("Zombie"))
-			Console.WriteLine("  " + zombie.name + ": " + string.Join(", ", zombie.GetComponent<ZombieModalScript>().zombieColliders.Where(c => c.enabled)
+		foreach (ZombieModalScript zombie in Engine.Live<ZombieModalScript>().Where(z => !z.ZombieDead))
+			Console.WriteLine("  " + zombie.name + ": " + string.Join(", ", zombie.zombieColliders
 				.Select(c => c.tag.ToLower() + " " + Pixel(Camera.main, c.transform.position + ((BoxCollider)c).center))));
 	}
 

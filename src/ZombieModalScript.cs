@@ -33,10 +33,11 @@ public class ZombieModalScript : MonoBehaviour {
 			                             zPos);
 		
 		
-		// With speed 2 and speedFactor 1.2 this gives 2.4, and 3.6 in wave 2.
+		// With speed 2 and speedFactor 1.2 this gives 2.4, and 3.6 in wave 2. waveCount counts the
+		// waves cleared, so it is 1 during wave 2.
 		speed = speed * ZombieGeneration.instance.speedFactor;
 		
-		if (ZombieManager.instance.waveCount == 2)
+		if (ZombieManager.instance.waveCount == 1)
 		{
 			speed *= 1.5f;
 		}

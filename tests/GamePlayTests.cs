@@ -73,6 +73,9 @@ public class GamePlayTests : Play
 		Level();
 		ShootUntil(() => ZombieManager.instance.waveCount == 1);
 		Assert.Equal("Attack!", Text("Attack Text(Clone)/Text"));
+		Do("wait 2.1");
+		Assert.InRange(Walking().Length, 2, 3);
+		Assert.All(Walking(), z => Assert.Equal(3, z.speed));
 		ShootUntil(() => LevelClearScript.instance);
 		Do("wait 0.1");
 		Assert.Equal(2, ZombieManager.instance.waveCount);
@@ -115,8 +118,8 @@ public class GamePlayTests : Play
 		Assert.Null(Text("Game Over Popup(Clone)/Tournament Score"));
 		Assert.Contains("Appprix: post score 100", output.ToString());
 		Do("click Game Over Popup LeaderBoardButtonClicked", "click Game Over Popup HomeButtonClicked", "wait 0.1");
-		Assert.Equal(0, Application.loadedLevel);
-		Assert.Equal(new Vector3(-100, 0, 10).x, MainMenuCameraMovement.instance.transform.position.x);
+		Assert.Contains("Appprix: show tournaments", output.ToString());
+		Assert.Equal("Gun Selection Screen", Host.MenuScreen());
 	}
 
 	[Fact]
@@ -170,5 +173,22 @@ public class GamePlayTests : Play
 		Do("wait 4");
 		Assert.Equal(Game.GameState.GameOver, Game.gameState);
 		Assert.True(GameOverPopupScript.instance);
+		Do("click GameUIController PauseButtonClicked");
+		Assert.Equal(1, Time.timeScale);
+	}
+
+	[Fact]
+	public void ClearingTheLastLevelUnlocksNoFurther()
+	{
+		PlayerPrefs.SetInt("No Of Levels Unlocked", Game.totalLevel);
+		Level(Game.totalLevel - 1);
+		GameOperationScript.instance.totalshot = 4;
+		GameOperationScript.instance.totalHit = 2;
+		GameOperationScript.instance.headShot = 1;
+		Object.Instantiate(GamePrefabs.instance.levelClearPrefeb);
+		Do("wait 0.1");
+		Assert.Equal(Game.totalLevel, Game.numberOfLevelsUnlocked);
+		Assert.Equal(50, Game.playerRankInLevel[Game.totalLevel - 1]);
+		Assert.Equal("Rank 50", Text("Level Clear Popup(Clone)/Rank"));
 	}
 }
