@@ -89,13 +89,16 @@ public static class Host
 			target.SendMessage(method);
 	}
 
+	/// <summary>The classes whose methods nothing in the game calls: the call command may run them.</summary>
+	static readonly string[] callable = { "NativeAlertManager", "NativeSocialScript", "MyADMobScript", "AppprixManager", "SmoothRandom", "GooglePlayGames.PlayGamesClientFactory" };
+
 	/// <summary>
 	/// call Type Method [arguments]: a method that nothing in the game calls, run as a developer
 	/// would from the editor; an instance method runs on the scene's object of that type.
 	/// </summary>
 	static void Call(string[] words)
 	{
-		Type type = typeof(Game).Assembly.GetType(words[1]);
+		Type type = callable.Contains(words[1]) ? typeof(Game).Assembly.GetType(words[1]) : null;
 		MethodInfo method = type == null ? null : type.GetMethods(BindingFlags.Static | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
 			.Where(m => m.Name == words[2]).OrderBy(m => Math.Abs(m.GetParameters().Length - (words.Length - 3))).FirstOrDefault();
 		if (method == null)

@@ -98,7 +98,6 @@ namespace UnityEngine
 					a.Step(Time.deltaTime);
 			Input.mouseDown = false;
 			Input.keys.Clear();
-			Input.multiTouchEnabled = false;
 			foreach (KeyValuePair<Object, float> d in doomed.Where(d => d.Value <= Time.time).ToList())
 			{
 				doomed.Remove(d);

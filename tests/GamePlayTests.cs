@@ -95,7 +95,7 @@ public class GamePlayTests : Play
 		Do("wait 9");
 		Assert.True(PlayerScript.instance.currentHealth < 100);
 		Assert.Equal("Health " + PlayerScript.instance.currentHealth, Text("GamePlayGUI/Health"));
-		Assert.NotEqual(UIPanelManager.SHOW_MODE.BringInBack, GameEffectScript.instance.bloodSprite.lastTransition);
+		Assert.Contains(GameEffectScript.instance.bloodSprite.lastTransition, new[] { UIPanelManager.SHOW_MODE.FADE_IN, UIPanelManager.SHOW_MODE.FADE_OUT, UIPanelManager.SHOW_MODE.BLINK });
 		Do("wait 30");
 		Assert.Equal(0, PlayerScript.instance.currentHealth);
 		Assert.Single(Object.FindObjectsOfType(typeof(GameOverPopupScript)));
