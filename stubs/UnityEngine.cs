@@ -132,7 +132,10 @@ namespace UnityEngine
 			return scene.Where(go => !go.destroyed && go.activeInHierarchy).SelectMany(go => go.components.OfType<T>()).ToList();
 		}
 
-		/// <summary>Calls a message method by name, at any access level; null when there is none.</summary>
+		/// <summary>
+		/// Calls a message method by name, at any access level; null when there is none. An exception
+		/// is logged, and the frame goes on.
+		/// </summary>
 		internal static object Call(MonoBehaviour b, string method, params object[] args)
 		{
 			string key = b.GetType().FullName + "." + method + "/" + args.Length;
@@ -146,7 +149,14 @@ namespace UnityEngine
 			}
 			if (m == null)
 				return null;
-			m.Invoke(b, args);
+			try
+			{
+				m.Invoke(b, args);
+			}
+			catch (TargetInvocationException e)
+			{
+				Debug.LogError(e.InnerException);
+			}
 			return m;
 		}
 

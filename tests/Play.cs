@@ -8,7 +8,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>Each test starts a new game in the start's own scenes and drives it with the start's commands.</summary>
-public abstract class Play
+public abstract class Play : IDisposable
 {
 	protected readonly StringWriter output = new StringWriter();
 
@@ -24,6 +24,12 @@ public abstract class Play
 		typeof(UIController).GetField("isStarting", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);
 		UnityEngine.Random.seed = 3;
 		Scenes.Register();
+	}
+
+	/// <summary>The game logs no exception.</summary>
+	public void Dispose()
+	{
+		Assert.DoesNotContain("Exception", output.ToString());
 	}
 
 	protected static void Do(params string[] lines)
