@@ -9,8 +9,6 @@ public class GamePlayGUI : MonoBehaviour
 	public TextMesh tournamentScoreText;
 	public TextMesh gamePoint;
 
-	GameObject tutorial;
-
 	void Awake()
 	{
 		instance = this;
@@ -26,7 +24,7 @@ public class GamePlayGUI : MonoBehaviour
 		// The tutorial runs until it has been seen through once.
 		if (PlayerPrefs.GetInt("Instruction Shown Game Play") != 1)
 		{
-			tutorial = (GameObject)Instantiate(GamePrefabs.instance.tutorailPrefeb);
+			Instantiate(GamePrefabs.instance.tutorailPrefeb);
 		}
 	}
 
@@ -59,9 +57,9 @@ public class GamePlayGUI : MonoBehaviour
 
 	internal void DestroyeTutorailObject()
 	{
-		if (tutorial)
+		if (TutorialScriptGamePlay.instance)
 		{
-			Destroy(tutorial);
+			Destroy(TutorialScriptGamePlay.instance.gameObject);
 		}
 	}
 }

@@ -86,11 +86,11 @@ namespace UnityEngine
 			{
 				if (!invokes.Contains(i))
 					continue;
-				if (i.repeat > 0 && !i.target.destroyed)
+				if (i.repeat > 0)
 					i.time += i.repeat;
 				else
 					invokes.Remove(i);
-				if (!i.target.destroyed && Call(i.target, i.method) == null)
+				if (Call(i.target, i.method) == null)
 					Debug.LogError("Trying to Invoke method: " + i.target.GetType().Name + "." + i.method + " couldn't be called.");
 			}
 			foreach (Animation a in Live<Animation>())
