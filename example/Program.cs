@@ -32,6 +32,18 @@ public static class Host
 		if (words.Length == 0 || words[0].StartsWith("#"))
 			return;
 		Console.WriteLine("> " + line.Trim());
+		try
+		{
+			Run(words);
+		}
+		catch (Exception e)
+		{
+			Console.WriteLine("Error: " + e.GetBaseException().Message);
+		}
+	}
+
+	static void Run(string[] words)
+	{
 		switch (words[0])
 		{
 			case "click":
@@ -77,20 +89,28 @@ public static class Host
 		return float.Parse(word, CultureInfo.InvariantCulture);
 	}
 
-	/// <summary>A button press: its message, sent to the named object (a copy's name may leave out "(Clone)").</summary>
+	/// <summary>
+	/// A button press: its message (a method named ...Clicked), sent to the named object (a copy's
+	/// name may leave out "(Clone)"). A button that the game has hidden can't be pressed.
+	/// </summary>
 	static void Click(string name, string method)
 	{
 		GameObject target = GameObject.Find(name) ?? GameObject.Find(name + "(Clone)");
-		if (UIManager.instance && UIManager.instance.blockInput)
+		GameObject button;
+		if (!method.EndsWith("Clicked"))
+			Console.WriteLine(method + " is no button");
+		else if (UIManager.instance && UIManager.instance.blockInput)
 			Console.WriteLine("(input blocked)");
 		else if (target == null)
 			Console.WriteLine("No active object " + name);
+		else if (Scenes.buttons.TryGetValue(method, out button) && !button.activeInHierarchy)
+			Console.WriteLine("The " + button.name + " is hidden");
 		else
 			target.SendMessage(method);
 	}
 
 	/// <summary>The classes whose methods nothing in the game calls: the call command may run them.</summary>
-	static readonly string[] callable = { "NativeAlertManager", "NativeSocialScript", "MyADMobScript", "AppprixManager", "SmoothRandom", "GooglePlayGames.PlayGamesClientFactory" };
+	static readonly string[] callable = { "NativeAlertManager", "NativeSocialScript", "MyADMobScript", "AppprixManager", "SmoothRandom", "GooglePlayGames.PlayGamesClientFactory", "TimeManager" };
 
 	/// <summary>
 	/// call Type Method [arguments]: a method that nothing in the game calls, run as a developer

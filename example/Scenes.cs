@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
@@ -10,6 +11,9 @@ public static class Scenes
 {
 	/// <summary>The named places of the menu that the GUI camera moves between.</summary>
 	public static readonly string[] menuScreens = { "Main Screen", "Level Selection Screen", "Game Type Selection", "Store Screen", "Gun Selection Screen" };
+
+	/// <summary>The buttons that the game hides to refuse them, by their message.</summary>
+	public static readonly Dictionary<string, GameObject> buttons = new Dictionary<string, GameObject>();
 
 	public static void Register()
 	{
@@ -144,6 +148,9 @@ public static class Scenes
 		selected.capacity = Text("Cartridge", panel, 0, -2);
 		selected.startButton = Make("Start Button", panel, 0, -3);
 		selected.unlockGunButton = Make("Unlock Gun Button", panel, 0, -4);
+		buttons["StartButtonClicked"] = selected.startButton;
+		buttons["UnlockGunButtonClicked"] = selected.unlockGunButton;
+		buttons["PlayTournamentButtonClicked"] = ui.showTournamentButton;
 
 		StoreScreenScript store = Add<StoreScreenScript>("Store Screen", null, -80, 0);
 		store.itemScrollList = Add<UIScrollList>("Item List", store.transform, 0, 2);

@@ -58,6 +58,7 @@ public class GameOverPopupScript : MonoBehaviour {
 			HualeFacade.Instance.ShowAd(AD_MODE.BANNER,AD_POS.BANNER_BOTTOM);
 		}
 
+		Game.highScore = Mathf.Max(Game.highScore, GameManager.instance.currentScore);
 		GamePlayGUI.instance.UpdateGamePoint(totalXp);
 		GamePlayGUI.instance.DestroyeTutorailObject();
 	}

@@ -29,6 +29,8 @@ public class GunItemScript : MonoBehaviour
 	void ItemClicked()
 	{
 		Game.selectedPlayerIndex = gunIndex;
+		Game.currentPlayerIndex = gunIndex;
+		Game.SaveGameSettings();
 		Game.currentGunIndexForUnloack = gunIndex;
 		SelectedGunScript.instance.SetGunImage();
 	}

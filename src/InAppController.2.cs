@@ -127,6 +127,13 @@ public class SelectedGunScript : MonoBehaviour
         startButton.SetActive(true);
     }
 
+    void Start()
+    {
+        // The panel starts on the gun tapped last, kept in the settings.
+        Game.selectedPlayerIndex = Game.currentPlayerIndex;
+        SetGunImage();
+    }
+
     void Update()
     {             
     }

@@ -18,6 +18,7 @@ public class LevelClearScript : MonoBehaviour
 		Game.playerRankInLevel[LevelManager.currentLevelIndex] = rank;
 		// Clearing a level unlocks the one after it.
 		Game.numberOfLevelsUnlocked = Mathf.Min(Mathf.Max(Game.numberOfLevelsUnlocked, LevelManager.currentLevelIndex + 2), Game.totalLevel);
+		Game.highScore = Mathf.Max(Game.highScore, GameManager.instance.currentScore);
 		Game.SaveGameSettings();
 
 		levelText.text = "Level " + (LevelManager.currentLevelIndex + 1) + " Clear";

@@ -55,6 +55,7 @@ public class LevelSelectionScreen : MonoBehaviour
 		if (levelIndex >= Game.numberOfLevelsUnlocked)
 			return;
 		LevelManager.currentLevelIndex = levelIndex;
+		Game.gameType = Game.GameType.Normal;
 		Application.LoadLevel("Game Play");
 	}
 

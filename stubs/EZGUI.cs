@@ -17,7 +17,7 @@ public class UIManager : MonoBehaviour
 
 public class UIPanelManager
 {
-	public enum SHOW_MODE { BringInForward, BringInBack, DismissForward, DismissBack, FADE_IN, FADE_OUT, BLINK }
+	public enum SHOW_MODE { BringInForward, BringInBack, DismissForward, FADE_IN, FADE_OUT, BLINK }
 }
 
 public class EZAnimationParams
@@ -86,7 +86,6 @@ public class PackedSprite : MonoBehaviour
 
 public class UIListButton : MonoBehaviour
 {
-	public string Text;
 }
 
 public class UIListItem : UIListButton
@@ -110,9 +109,7 @@ public class UIScrollList : MonoBehaviour
 	{
 		GameObject go = (GameObject)Instantiate(prefab);
 		AddItem(go);
-		UIListItem item = go.GetComponent<UIListItem>();
-		item.Text = text;
-		return item;
+		return go.GetComponent<UIListItem>();
 	}
 
 	public void RemoveItem(int index, bool destroy)

@@ -1,7 +1,7 @@
 // Stand-in for the Prime31 plugins (Etcetera, StoreKit, Google IAB): not their code. Alerts and
 // activity views are printed, and the host presses an alert's button: the manager of the binding
-// that showed the alert raises its event. Billing answers unpaid: a purchase fails and a restore
-// finds nothing, unless a test's own call puts the product in paidProducts.
+// that showed the alert raises its event. Billing answers unpaid: a restore finds nothing, and a
+// purchase fails unless a test's own call puts the product in GoogleIAB.paidProducts.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -103,9 +103,6 @@ public class StoreKitManager
 
 	internal static void Restore()
 	{
-		foreach (string product in StoreKitBinding.paidProducts)
-			if (purchaseSuccessful != null)
-				purchaseSuccessful(product, string.Empty, 1);
 		if (restoreTransactionsFinished != null)
 			restoreTransactionsFinished();
 	}
@@ -113,8 +110,6 @@ public class StoreKitManager
 
 public class StoreKitBinding
 {
-	internal static readonly HashSet<string> paidProducts = new HashSet<string>();
-
 	public static void restoreCompletedTransactions()
 	{
 		StoreKitManager.Restore();
@@ -124,11 +119,6 @@ public class StoreKitBinding
 public class GooglePurchase
 {
 	public string productId;
-
-	public override string ToString()
-	{
-		return "GooglePurchase " + productId;
-	}
 }
 
 public class GoogleIABManager

@@ -390,13 +390,13 @@ namespace UnityEngine
 		}
 
 		/// <summary>Calls the method on every script of this object; messages don't reach inactive objects.</summary>
-		public void SendMessage(string methodName, object value = null)
+		public void SendMessage(string methodName)
 		{
 			if (!activeInHierarchy || destroyed)
 				return;
 			bool received = false;
 			foreach (MonoBehaviour b in components.OfType<MonoBehaviour>().ToArray())
-				received |= (Engine.Call(b, methodName) ?? Engine.Call(b, methodName, value)) != null;
+				received |= Engine.Call(b, methodName) != null;
 			if (!received)
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
@@ -1024,8 +1024,6 @@ namespace UnityEngine
 	/// <summary>The sign-in service is not here: nobody is signed in.</summary>
 	public static class Social
 	{
-		public static SocialPlatforms.ILocalUser localUser { get { return new SocialPlatforms.LocalUser(); } }
-
 		public static void ReportScore(long score, string board, Action<bool> callback)
 		{
 			Debug.Log("Social.ReportScore " + score + " to " + board + ": not signed in");
@@ -1034,7 +1032,7 @@ namespace UnityEngine
 
 		public static void ShowLeaderboardUI()
 		{
-			Debug.Log("Leaderboard: " + (localUser.authenticated ? "shown" : "nobody is signed in"));
+			Debug.Log("Leaderboard: nobody is signed in");
 		}
 	}
 
@@ -1080,15 +1078,10 @@ namespace UnityEngine
 	}
 }
 
+// GooglePlayScript names this namespace; nothing uses a type of it.
 namespace UnityEngine.SocialPlatforms
 {
 	public interface ILocalUser
 	{
-		bool authenticated { get; }
-	}
-
-	class LocalUser : ILocalUser
-	{
-		public bool authenticated { get { return false; } }
 	}
 }

@@ -117,9 +117,11 @@ public class GamePlayTests : Play
 		Assert.Equal(100 + GameManager.currentXpPoint, PlayerPrefs.GetInt("Xp Point"));
 		Assert.Null(Text("Game Over Popup(Clone)/Tournament Score"));
 		Assert.Contains("Appprix: post score 100", output.ToString());
+		Assert.Equal(100, PlayerPrefs.GetInt("High Score"));
 		Do("click Game Over Popup LeaderBoardButtonClicked", "click Game Over Popup HomeButtonClicked", "wait 0.1");
 		Assert.Contains("Appprix: show tournaments", output.ToString());
 		Assert.Equal("Gun Selection Screen", Host.MenuScreen());
+		Assert.Equal("Best: 100", Text("Main Screen/Best Score"));
 	}
 
 	[Fact]
@@ -168,7 +170,7 @@ public class GamePlayTests : Play
 	public void TimeBarDrainsWhilePlayingAndEndsTheGame()
 	{
 		Level();
-		Do("click TimeManager StartUpdatingTime", "wait 2");
+		Do("call TimeManager StartUpdatingTime", "wait 2");
 		Assert.InRange(TimeManager.instance.slider.Value, 0.3f, 0.35f);
 		Do("wait 4");
 		Assert.Equal(Game.GameState.GameOver, Game.gameState);

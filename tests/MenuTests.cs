@@ -66,6 +66,7 @@ public class MenuTests : Play
 	public void SelectedGunShowsItsPropertiesAndOnlyAnUnlockedOneStarts()
 	{
 		Menu();
+		Assert.Equal("Pistol", Text("Selected Gun/Gun Name"));
 		Do("click Gun 2 ItemClicked");
 		Assert.Equal("Revolver", Text("Selected Gun/Gun Name"));
 		Assert.Equal(1, SelectedGunScript.instance.gunImage.animation);
@@ -74,6 +75,9 @@ public class MenuTests : Play
 		Assert.EndsWith(" 30", Text("Selected Gun/Cartridge"));
 		Assert.Equal("(locked)", Text("Selected Gun/Lock"));
 		Assert.Null(GameObject.Find("Start Button"));
+		Do("click Selected Gun StartButtonClicked", "wait 0.5");
+		Assert.Contains("The Start Button is hidden", output.ToString());
+		Assert.Equal("Main Screen", Host.MenuScreen());
 
 		Do("click Gun 1 ItemClicked", "click Selected Gun StartButtonClicked", "wait 0.5");
 		Assert.Equal("Level Selection Screen", Host.MenuScreen());
@@ -111,6 +115,7 @@ public class MenuTests : Play
 	public void OnlyUnlockedLevelsPlay()
 	{
 		PlayerPrefs.SetInt("No Of Levels Unlocked", 2);
+		Game.gameType = Game.GameType.Tournament;
 		Menu();
 		Assert.Equal("Level 2", Text("Level Selection Screen/Level"));
 		Do("click Level Selection Screen NextLevelClicked", "click Level Selection Screen PlayButtonClicked");
@@ -119,6 +124,8 @@ public class MenuTests : Play
 		Do("click Level Selection Screen PreviousLevelClicked", "click Level Selection Screen PlayButtonClicked");
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.Equal(1, LevelManager.currentLevelIndex);
+		Assert.Equal(Game.GameType.Normal, Game.gameType);
+		Assert.Equal(0, Game.selectedPlayerIndex);
 	}
 
 	[Fact]
@@ -159,7 +166,7 @@ public class MenuTests : Play
 	{
 		Menu();
 		Do("click UIController RateButtonClicked", "click UIController LeaderboardButtonClicked",
-			"click UIController PlayTournamentButtonClicked", "apppause on");
+			"tournament live", "click UIController PlayTournamentButtonClicked", "apppause on");
 		string said = output.ToString();
 		Assert.Contains("OpenURL: " + Variables.appStoreLink, said);
 		Assert.Contains("Leaderboard: nobody is signed in", said);

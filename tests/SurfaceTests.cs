@@ -20,6 +20,7 @@ public class SurfaceTests : Play
 		Assert.Equal(0, AudioSettings.soundStatus);
 		Assert.Equal(1, Game.playerUnlockedStatus[1]);
 		Assert.Equal("Sound Off", Text("Settings/Sound Text"));
+		Assert.Equal("Revolver", Text("Selected Gun/Gun Name"));
 	}
 
 	[Fact]
