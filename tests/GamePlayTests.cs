@@ -83,6 +83,7 @@ public class GamePlayTests : Play
 		int rank = (int)GameOperationScript.instance.PlayerRank();
 		Assert.Equal(rank, Game.playerRankInLevel[0]);
 		Assert.Equal(rank + ",0", string.Join(",", PlayerPrefsX.GetIntArray("Player Rank in Level", 0, 50).Take(2)));
+		Assert.Equal(GameManager.instance.currentScore, PlayerPrefs.GetInt("High Score"));
 		Do("click Level Clear Popup RestartButtonClicked");
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.Equal(Game.GameState.Playing, Game.gameState);
