@@ -132,7 +132,7 @@ public class Game : MonoBehaviour
 			if(letterCount > maxLetterInOneLine)
 			{
 				formattedString += "\n";
-				letterCount = 0;
+				letterCount = subStringArray[i].Length;
 			}
 			else 
 			{

@@ -10,6 +10,7 @@ public class MyADMobScript : MonoBehaviour
 	
 	public static string bottomBannerID = "YOUR_ADMOB_BANNER_ID";
 	string bottomBannerIDObvevio = 	"YOUR_ALTERNATE_ADMOB_BANNER_ID";
+	string interstialID = "YOUR_ADMOB_INTERSTITIAL_ID";
 	
 	
 	
@@ -29,6 +30,7 @@ public class MyADMobScript : MonoBehaviour
 		{
 			admobBannerID = bottomBannerID;
 		}
+		RequestInterstial();
 	}
 		
 	internal void RequestBanner ()
@@ -40,6 +42,8 @@ public class MyADMobScript : MonoBehaviour
 
 	void RequestInterstial()
 	{
+		interstial = new InterstitialAd(interstialID);
+		interstial.LoadAd(createAdRequest());
 	}
 
 	internal void ShowInterstialAd ()

@@ -42,7 +42,16 @@ namespace GoogleMobileAds.Api
 
 	public class InterstitialAd
 	{
-		public bool IsLoaded() { return false; }
-		public void Show() { Debug.Log("AdMob interstitial: shown"); }
+		readonly string adUnitId;
+		bool loaded;
+
+		public InterstitialAd(string adUnitId)
+		{
+			this.adUnitId = adUnitId;
+		}
+
+		public void LoadAd(AdRequest request) { loaded = true; Debug.Log("AdMob interstitial " + adUnitId + ": loaded"); }
+		public bool IsLoaded() { return loaded; }
+		public void Show() { loaded = false; Debug.Log("AdMob interstitial " + adUnitId + ": shown"); }
 	}
 }

@@ -48,6 +48,8 @@ public class SurfaceTests : Play
 		Do("call MyADMobScript HideBanner", "call MyADMobScript RequestBanner", "call MyADMobScript HideBanner", "call MyADMobScript ShowBanner", "call MyADMobScript DestroyBanner");
 		string[] banner = output.ToString().Split('\n').Where(l => l.StartsWith("AdMob banner")).Select(l => l.Split(':')[1].Trim()).ToArray();
 		Assert.Equal(new[] { "loaded", "hidden", "shown", "hidden", "destroyed" }, banner);
+		Do("call MyADMobScript ShowInterstialAd");
+		Assert.Contains("AdMob interstitial YOUR_ADMOB_INTERSTITIAL_ID: shown", output.ToString());
 	}
 
 	[Fact]
