@@ -88,7 +88,7 @@ public class Game : MonoBehaviour
 		PlayerPrefs.SetInt("Xp Point",totalXpPoint);
 	}
 
-	internal static bool IsAllBirdsUnlocked()
+	internal static bool IsAllGunsUnlocked()
 	{
 		for (int i = 0; i< playerUnlockedStatus.Length; i++) 
 		{

@@ -12,7 +12,7 @@ public class InAppController : MonoBehaviour
 	public static string coinPack1 = "com.obtazo.as.coinpack1";
 	
 	
-	public static string unlockAllBirds = "com.obtazo.as.allbirds";
+	public static string unlockAllGuns = "com.obtazo.as.allbirds";
 	public static string unlockagun = "com.obtazo.hzs.unlockgun";
 	
 	private bool isRestoreShown = false;
@@ -54,7 +54,7 @@ public class InAppController : MonoBehaviour
 			ScrollGunSelectionScript.instance.gunItems[Game.currentGunIndexForUnloack].ApplySettings(Game.currentGunIndexForUnloack);
 			SelectedGunScript.instance.SetGunImage();
 		}
-		if (productIdentifier == unlockAllBirds) 
+		if (productIdentifier == unlockAllGuns) 
 		{
 			for(int i=0; i< Game.playerUnlockedStatus.Length;i++)
 				Game.playerUnlockedStatus[i] = 1;

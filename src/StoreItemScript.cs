@@ -18,10 +18,10 @@ public class StoreItemScript : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        FigureSkatingIAPSetting();
+        ApplyIAPSetting();
     }
 
-    void FigureSkatingIAPSetting()
+    void ApplyIAPSetting()
     {
         bool isThatThemeUnlocked = false;
 
@@ -41,6 +41,6 @@ public class StoreItemScript : MonoBehaviour
 
     internal void Refresh()
     {
-        FigureSkatingIAPSetting();
+        ApplyIAPSetting();
     }
 }

@@ -49,14 +49,14 @@ public class StoreScreenScript : MonoBehaviour
             themeButton.localPosition = new Vector3(themeButton.localPosition.x, 2f, themeButton.localPosition.z);
             stuntButton.localPosition = new Vector3(stuntButton.localPosition.x, 1.8f, stuntButton.localPosition.z);
             iTween.PunchScale(themeButton.gameObject, new Vector3(0.2f, 0.2f, 0.2f), 1);
-            PopulateFigureSkatingThemesIAPs();
+            PopulateThemesIAPs();
         }
         else if (currentIAPCategory == IAPCategory.Stunts)
         {
             themeButton.localPosition = new Vector3(themeButton.localPosition.x, 1.8f, themeButton.localPosition.z);
             stuntButton.localPosition = new Vector3(stuntButton.localPosition.x, 2, stuntButton.localPosition.z);
             iTween.PunchScale(stuntButton.gameObject, new Vector3(0.2f, 0.2f, 0.2f), 1);
-            PopulateFigureSkatingOthersIAPs();
+            PopulateOthersIAPs();
         }
     }
 
@@ -84,7 +84,7 @@ public class StoreScreenScript : MonoBehaviour
         PopulateStore();
     }
 
-    void PopulateFigureSkatingThemesIAPs()
+    void PopulateThemesIAPs()
     {
         scrollListItemsArray = new GameObject[FSThemePrefabs.Length];
 
@@ -98,7 +98,7 @@ public class StoreScreenScript : MonoBehaviour
         }
     }
 
-    void PopulateFigureSkatingOthersIAPs()
+    void PopulateOthersIAPs()
     {
         scrollListItemsArray = new GameObject[FSOtherPrefabs.Length];
         for (int i = 0; i < FSOtherPrefabs.Length; i++)

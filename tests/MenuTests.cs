@@ -177,14 +177,14 @@ public class MenuTests : Play
 	[Fact]
 	public void StoreListsItsTabAndBuysAQueuedProductOnce()
 	{
-		StoreScreenScript.currentlyRequestedIAP = InAppController.unlockAllBirds;
+		StoreScreenScript.currentlyRequestedIAP = InAppController.unlockAllGuns;
 		Menu();
 		UIScrollList list = StoreScreenScript.instance.itemScrollList;
 		Assert.Equal(new[] { "Stunt 1(Clone)" }, list.items.Select(i => i.name));
 		Do("click Store Screen ThemeButtonClicked");
 		Assert.Equal(new[] { "Theme 1(Clone)", "Theme 2(Clone)" }, list.items.Select(i => i.name));
 		Do("wait 4");
-		Assert.True(Game.IsAllBirdsUnlocked());
+		Assert.True(Game.IsAllGunsUnlocked());
 		Assert.Equal(1, output.ToString().Split('\n').Count(l => l.StartsWith("productid :")));
 		Do("click Store Screen BackButtonClicked", "wait 0.5");
 		Assert.Empty(list.items);
