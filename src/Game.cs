@@ -5,7 +5,7 @@ using GooglePlayGames.BasicApi;
 public class Game : MonoBehaviour
 {
 	public static bool isReadyForAppStore = false;
-	public static bool isHauleEnabled = true;
+	public static bool isHualeEnabled = true;
 	public enum GameState
 	{
 		None = 0,
@@ -32,7 +32,7 @@ public class Game : MonoBehaviour
 	public static bool isTournamentFound = false;
 
 	public static int totalNoOfGuns = 6;
-	public static int currentGunIndexForUnloack = 0;
+	public static int currentGunIndexForUnlock = 0;
 	public static int currentPlayerIndex = 0;
 	public static int highScore = 0;
 

@@ -52,7 +52,7 @@ public class GameOverPopupScript : MonoBehaviour {
 
 		// The final resting position is set after the slide-in tween has been started.
 		transform.position = new Vector3(0, 40.05f, 3);
-		if(Game.isHauleEnabled)
+		if(Game.isHualeEnabled)
 		{
 			HualeFacade.Instance.ShowAd(AD_MODE.INTERSTITIAL,AD_POS.INTERSTITIAL);
 			HualeFacade.Instance.ShowAd(AD_MODE.BANNER,AD_POS.BANNER_BOTTOM);
@@ -60,7 +60,7 @@ public class GameOverPopupScript : MonoBehaviour {
 
 		Game.highScore = Mathf.Max(Game.highScore, GameManager.instance.currentScore);
 		GamePlayGUI.instance.UpdateGamePoint(totalXp);
-		GamePlayGUI.instance.DestroyeTutorailObject();
+		GamePlayGUI.instance.DestroyTutorialObject();
 	}
 
 	void ShowGameOverHud()

@@ -16,7 +16,7 @@ public class GamePlayGUI : MonoBehaviour
 
 	void Start()
 	{
-		PlayerRemaingHealth();
+		PlayerRemainingHealth();
 		UpdateStats();
 		UpdateTournamentScore();
 		tournamentScoreText.gameObject.SetActive(Game.gameType == Game.GameType.Tournament);
@@ -28,7 +28,7 @@ public class GamePlayGUI : MonoBehaviour
 		}
 	}
 
-	internal void PlayerRemaingHealth()
+	internal void PlayerRemainingHealth()
 	{
 		healthText.text = "Health " + PlayerScript.instance.currentHealth;
 	}
@@ -55,7 +55,7 @@ public class GamePlayGUI : MonoBehaviour
 		Application.LoadLevel(Application.loadedLevel);
 	}
 
-	internal void DestroyeTutorailObject()
+	internal void DestroyTutorialObject()
 	{
 		if (TutorialScriptGamePlay.instance)
 		{

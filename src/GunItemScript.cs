@@ -31,7 +31,7 @@ public class GunItemScript : MonoBehaviour
 		Game.selectedPlayerIndex = gunIndex;
 		Game.currentPlayerIndex = gunIndex;
 		Game.SaveGameSettings();
-		Game.currentGunIndexForUnloack = gunIndex;
+		Game.currentGunIndexForUnlock = gunIndex;
 		SelectedGunScript.instance.SetGunImage();
 	}
 }

@@ -50,8 +50,8 @@ public class InAppController : MonoBehaviour
 	{
 		if (productIdentifier == unlockagun) 
 		{
-			Game.playerUnlockedStatus[Game.currentGunIndexForUnloack] = 1;
-			ScrollGunSelectionScript.instance.gunItems[Game.currentGunIndexForUnloack].ApplySettings(Game.currentGunIndexForUnloack);
+			Game.playerUnlockedStatus[Game.currentGunIndexForUnlock] = 1;
+			ScrollGunSelectionScript.instance.gunItems[Game.currentGunIndexForUnlock].ApplySettings(Game.currentGunIndexForUnlock);
 			SelectedGunScript.instance.SetGunImage();
 		}
 		if (productIdentifier == unlockAllGuns) 

@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class LevelSelectionScreen : MonoBehaviour
 {
-	public static LevelSelectionScreen intance;
+	public static LevelSelectionScreen instance;
 
 	public TextMesh gamePoint;
 	public TextMesh levelText;
@@ -15,7 +15,7 @@ public class LevelSelectionScreen : MonoBehaviour
 
 	void Awake()
 	{
-		intance = this;
+		instance = this;
 	}
 
 	void Start()

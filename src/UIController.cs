@@ -43,7 +43,7 @@ public class UIController : MonoBehaviour {
 		
 		// The banner is hidden on every menu start, and the more-games ad is shown only the first
 		// time.
-		if(Game.isHauleEnabled){
+		if(Game.isHualeEnabled){
 			HualeFacade.Instance.HideAd(AD_MODE.BANNER);
 			
 			if(isStarting){
@@ -94,7 +94,7 @@ public class UIController : MonoBehaviour {
 	internal void UpdateMainMenuGui(){
 		gamePoint.text = Game.totalXpPoint.ToString();
 		ScrollGunSelectionScript.instance.UpdateGamepoint();
-		LevelSelectionScreen.intance.UpdateGamepoint();
+		LevelSelectionScreen.instance.UpdateGamepoint();
 		GunTypeSelection.instance.UpdateGamepoint();
 		
 	}

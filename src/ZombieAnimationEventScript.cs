@@ -32,7 +32,7 @@ public class ZombieAnimationEventScript : MonoBehaviour {
 		PlayerScript.instance.currentHealth -= ZombieModalScriptinstance.zombieAttackDamage;
 		PlayerScript.instance.currentHealth = Mathf.Max(0,PlayerScript.instance.currentHealth);
 		
-		GamePlayGUI.instance.PlayerRemaingHealth();
+		GamePlayGUI.instance.PlayerRemainingHealth();
 		SoundFxManager.instance.PlayPlayerHurtSound();
 		
 		if (PlayerScript.instance.currentHealth <= 0)

@@ -140,7 +140,7 @@ public class ZombieGeneration : MonoBehaviour
 	/// preX equals ans, so both inner tests always pass. For ans 2, subtracting a value in [-3,0]
 	/// gives 2 to 5. For ans -2, adding a value in [0,3] gives -2 to 1.
 	/// </summary>
-	internal float GetZombieXpostion()
+	internal float GetZombieXPosition()
 	{
 		float ans = Random.Range(minXRange,maxXRange);
 		

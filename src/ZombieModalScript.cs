@@ -28,7 +28,7 @@ public class ZombieModalScript : MonoBehaviour {
 	     float zPos = Random.Range(-23,-20);
 		
 		
-		transform.position = new Vector3(ZombieGeneration.instance.GetZombieXpostion()
+		transform.position = new Vector3(ZombieGeneration.instance.GetZombieXPosition()
 			                             ,initialYPos,
 			                             zPos);
 		
@@ -59,7 +59,7 @@ public class ZombieModalScript : MonoBehaviour {
 			if (!startAttack)
 		    {
 			  startAttack = true;
-			  PlayZombieAttachAnimation();		  
+			  PlayZombieAttackAnimation();		  
 		    }
 			return;
 		}
@@ -87,7 +87,7 @@ public class ZombieModalScript : MonoBehaviour {
 	public string deathFrontAnimName;
 	public string deathBackAnimName;
 	
-	void PlayZombieAttachAnimation()
+	void PlayZombieAttackAnimation()
 	{
 	  zombiAnim.animation.Play(attackAnimName);	
 	}
