@@ -71,7 +71,6 @@ public class GameOperationScript : MonoBehaviour
 	{
 		float hitRate = totalHit/totalshot * 100/2;
 		float headrate = headShot/totalHit * 100/2;
-		float playerRank = hitRate  + headrate;
-		return playerRank;
+		return hitRate  + headrate;
 	}
 }

@@ -78,12 +78,12 @@ public class GameUIController : MonoBehaviour
 
 	internal void ShowGameFinishedPopup()
 	{
-		GameObject popup =(GameObject) Instantiate(gameFinishPopupPrefab, Vector3.zero, Quaternion.identity);
+		Instantiate(gameFinishPopupPrefab, Vector3.zero, Quaternion.identity);
 	}
 
 	internal void ShowGameOverPopup()
 	{
-		GameObject popup =(GameObject) Instantiate(gameOverPopupPrefab, Vector3.zero, Quaternion.identity);
+		Instantiate(gameOverPopupPrefab, Vector3.zero, Quaternion.identity);
 	}
 
 }

@@ -4,7 +4,7 @@ public class MainMenuCameraMovement : MonoBehaviour
 {
 	internal static MainMenuCameraMovement instance;
 	
-	internal static UnityEngine.Transform GUICameraTransform;
+	internal static Transform GUICameraTransform;
 	internal static UIManager uiManager; 
 	internal static float fadeInTime = 0.2f;
 	

@@ -22,11 +22,10 @@ public class PointerScript : MonoBehaviour {
 	internal void Shoot()
 	{	
 		RaycastHit hit;
-		Vector3 tempVec = - Vector3.forward;
-		tempVec = transform.position - Camera.main.transform.position;
+		Vector3 direction = transform.position - Camera.main.transform.position;
 		// The ray starts at the pointer and points along the camera-to-pointer direction, so it
 		// goes on past the pointer into the scene, up to 100 units.
-		Physics.Raycast(transform.position, tempVec, out hit,100);		
+		Physics.Raycast(transform.position, direction, out hit,100);		
 		if (hit.collider)
 		{
 			if (hit.collider.tag == "Chest" || hit.collider.tag == "Head" || hit.collider.tag == "Abdomen" || hit.collider.tag == "Legs")

@@ -34,23 +34,23 @@ public class SoundFxManager : MonoBehaviour
 	{
 		// Random.Range with int bounds excludes the max, so any index fits; an empty array throws
 		// here.
-		int num = Random.Range(0, this.zombieHurtSounds.Length);
-		zombieHurtSounds[num].Play();
+		int index = Random.Range(0, zombieHurtSounds.Length);
+		zombieHurtSounds[index].Play();
 	}
 
 	internal void PlayPlayerHurtSound()
 	{
-		int num = Random.Range(0, this.playerHurtSounds.Length);
+		int index = Random.Range(0, playerHurtSounds.Length);
 		// Skip if this clip is still playing, so rapid hits don't restart the same hurt sound.
-		if (!playerHurtSounds[num].isPlaying)
+		if (!playerHurtSounds[index].isPlaying)
 		{
-			playerHurtSounds[num].Play();
+			playerHurtSounds[index].Play();
 		}
 	}
 
 	internal void PlayZombieDeathSound()
 	{
-		int num = Random.Range(0, this.zombieDeathSounds.Length);
-		zombieDeathSounds[num].Play();
+		int index = Random.Range(0, zombieDeathSounds.Length);
+		zombieDeathSounds[index].Play();
 	}
 }

@@ -92,9 +92,9 @@ public class StoreScreenScript : MonoBehaviour
         {
             // Every item is created with the same "Level1" argument, and its click sound is the
             // shared "Button Tap Sound" source.
-            UIListItem uIListItem = (UIListItem)itemScrollList.CreateItem(FSThemePrefabs[i], "Level1");
-            uIListItem.soundOnClick = buttonAudio;
-            scrollListItemsArray[i] = uIListItem.gameObject;
+            UIListItem listItem = (UIListItem)itemScrollList.CreateItem(FSThemePrefabs[i], "Level1");
+            listItem.soundOnClick = buttonAudio;
+            scrollListItemsArray[i] = listItem.gameObject;
         }
     }
 
@@ -103,9 +103,9 @@ public class StoreScreenScript : MonoBehaviour
         scrollListItemsArray = new GameObject[FSOtherPrefabs.Length];
         for (int i = 0; i < FSOtherPrefabs.Length; i++)
         {
-            UIListItem uIListItem = (UIListItem)itemScrollList.CreateItem(FSOtherPrefabs[i], "Level1");
-            uIListItem.soundOnClick = buttonAudio;
-            scrollListItemsArray[i] = uIListItem.gameObject;
+            UIListItem listItem = (UIListItem)itemScrollList.CreateItem(FSOtherPrefabs[i], "Level1");
+            listItem.soundOnClick = buttonAudio;
+            scrollListItemsArray[i] = listItem.gameObject;
         }
     }
 

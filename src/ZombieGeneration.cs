@@ -73,14 +73,14 @@ public class ZombieGeneration : MonoBehaviour
 	  if (Game.gameState == Game.GameState.GameOver)
 		return;
 		
-	  int num = 1;
+	  int count = 1;
 		
 	  if (Game.gameType == Game.GameType.Tournament)
 	  {
 		  // The int Random.Range excludes its max, so this gives 2 or 3 zombies. zombiesPrefabs
 		  // needs at least 15 entries.
-		  num = Random.Range(2,4);
-		  for (int i = 0; i < num; ++i)
+		  count = Random.Range(2,4);
+		  for (int i = 0; i < count; ++i)
 		  {
 			int nextZombie = Random.Range(0,15);
 			Instantiate(instance.zombiesPrefabs[nextZombie],Vector3.zero,Quaternion.identity);
@@ -91,11 +91,11 @@ public class ZombieGeneration : MonoBehaviour
 	  	
 	  // Second wave spawns 2 or 3 per tick; first wave spawns 1 or 2.
 	  if (isSecondWave)
-	    num = Random.Range(2,4);
+	    count = Random.Range(2,4);
 	  else
-        num = Random.Range(1,3);
+        count = Random.Range(1,3);
 		
-	  for (int i = 0; i < num; ++i)
+	  for (int i = 0; i < count; ++i)
 	  {
 		// An empty list ends the batch and schedules no further tick.
 		if (zombiePrefabsToGenerateArrayList.Count == 0)			 
@@ -104,7 +104,7 @@ public class ZombieGeneration : MonoBehaviour
 		}
 		int nextZombie = Random.Range(0,zombiePrefabsToGenerateArrayList.Count);
 		
-	    Instantiate(((GameObject)zombiePrefabsToGenerateArrayList[nextZombie]),Vector3.zero,Quaternion.identity);
+	    Instantiate((GameObject)zombiePrefabsToGenerateArrayList[nextZombie],Vector3.zero,Quaternion.identity);
 		
 		// Removing the drawn entry means each listed zombie spawns exactly once.
 		zombiePrefabsToGenerateArrayList.RemoveAt(nextZombie);

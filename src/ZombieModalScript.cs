@@ -22,7 +22,6 @@ public class ZombieModalScript : MonoBehaviour {
 		remainingHealth = maxHealth;
 		
 		
-		 remainingHealth = maxHealth;
 	     float xPos = Random.Range(-4f,4f);
 	     // The int overload excludes its max, so z is -23, -22 or -21.
 	     float zPos = Random.Range(-23,-20);
@@ -192,10 +191,10 @@ public class ZombieModalScript : MonoBehaviour {
 	{
 		// The score is kept as a string and must parse as an int. For "120" and a head shot,
 		// tournamentPreScore becomes "120" and tournamentScore "220".
-		int num = int.Parse(GameManager.tournamentScore);
-		GameManager.tournamentPreScore = num.ToString();
-		num += currentScore;
-		GameManager.tournamentScore = num.ToString();
+		int score = int.Parse(GameManager.tournamentScore);
+		GameManager.tournamentPreScore = score.ToString();
+		score += currentScore;
+		GameManager.tournamentScore = score.ToString();
 		GamePlayGUI.instance.UpdateTournamentScore();
 	}
 }

@@ -35,7 +35,7 @@ public class ZombieRandomMovement : MonoBehaviour {
 		  return;
 		
 		// Moves sideways at 2 units per second.
-		myTransform.Translate(Vector3.right * (float)dir * Time.deltaTime * 2);
+		myTransform.Translate(Vector3.right * dir * Time.deltaTime * 2);
 		
 		// Clamped to [-5,5] on x. y and z are kept.
 		tempPos.x = Mathf.Clamp(myTransform.position.x,-5,5);
