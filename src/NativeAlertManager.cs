@@ -35,12 +35,12 @@ public class NativeAlertManager : MonoBehaviour
 	}
 
 	internal void ShowAlertWindowWithButtons(string title, string message, string button1, string button2,
-		string actionButton, string funtionToInvoke, MonoBehaviour scriptWithFuntion)
+		string actionButton, string functionToInvoke, MonoBehaviour scriptWithFunction)
 	{
 		//function to invoke
 		actionButtonName = actionButton;
-		_scriptWithFunction = scriptWithFuntion;
-		_functionToInvoke = funtionToInvoke;
+		_scriptWithFunction = scriptWithFunction;
+		_functionToInvoke = functionToInvoke;
 		// show the alert
 		EtceteraAndroid.showAlert(title, message, button1, button2);
 	}
